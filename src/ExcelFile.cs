@@ -65,7 +65,7 @@ namespace Calvirix.Hipaa.App.Hipaa2ExcelWF
         }
         public static void WriteAsync(HipaaBook book, string outfile, bool ExcelXlsx, IProgress<int> progress, CancellationToken token)
         {
-            var exceldoc = new DxExcelFileAsync(null, token);
+            var exceldoc = new DxExcelFileAsync(progress, token);
             if (ExcelXlsx)
             {
                 exceldoc.WriteAsync(book, outfile, ExcelOutputFormat.Xlsx);
