@@ -16,6 +16,9 @@ namespace Calvirix.Hipaa.App.Hipaa2ExcelWF
             ExcelFile.WriteAsync(book, args[0], args[0].EndsWith(".xlsx"), new Program(), cancel.Token);
             Console.WriteLine(" of " + ExcelFile.Count(book));
         }
-        public void Report(int value) => Console.Write("\r" + value + " rows written");
+        public void Report(int value)
+        {
+            Console.Write("\r" + value + " rows written");
+        }
     }
 }

@@ -16,13 +16,15 @@ namespace Calvirix.Hipaa.App.DxExcel
     }
     public class DxExcelFile : IExcel
     {
-        public void Write(HipaaBook book, string outfile, ExcelOutputFormat format) =>
+        public void Write(HipaaBook book, string outfile, ExcelOutputFormat format)
+        {
             new DxExcelFileAsync(null, default).WriteAsync(book, outfile, format);
+        }
     }
     public class DxExcelFileAsync
     {
-        readonly IProgress<int> progress;
-        readonly CancellationToken token;
+        IProgress<int> progress;
+        CancellationToken token;
         public DxExcelFileAsync(IProgress<int> progress, CancellationToken token)
         {
             this.progress = progress;
